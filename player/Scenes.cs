@@ -12,6 +12,7 @@ static class Scenes
 		Host.Register("levelScene", () => Script<LevelController_Script>(new GameObject("LevelMenu")));
 		Host.Register("loadingScene", () => Script<LoadingScript>(new GameObject("Loading")));
 		Host.Register("carGarageScene", Garage);
+		for (int level = 1; level <= 4; level++) Host.Register("gamePlayScene " + level, Race);
 		Host.Register("MainMenu", UguiMainMenu);
 		Host.Register("SettingPanel", UguiSettingPanel);
 		Host.Register("ShareApp", () => Script<ShareApp>(new GameObject("ShareApp")));
@@ -61,6 +62,31 @@ static class Scenes
 		script.FrontLeftWheel = car.AddComponent<WheelCollider>();
 		script.FrontRightWheel = car.AddComponent<WheelCollider>();
 		script.GearRatio = new[] { 4.3f, 2.7f, 1.9f, 1.4f, 1.1f, 0.9f };
+		return car;
+	}
+
+	static void Race()
+	{
+		Script<Timer_Script>(new GameObject("Timer"));
+		var cars = Script<carsController_Script>(new GameObject("CarsController"));
+		cars.playerCarArray = Enumerable.Range(1, 6).Select(n => Body("PlayerCar" + n, "Player")).ToArray();
+		var enemies = new[] { Enemy<AI_Script1>(1), Enemy<AI_Script>(2), Enemy<AI_Script2>(3), Enemy<AI_Script3>(4), Enemy<AI_Script3>(5) };
+		var gameOver = Inactive("GameOver");
+		Script<GameOverController_Script>(gameOver);
+		var checkPoints = Enumerable.Range(1, 4).Select(n => Body("CheckPoint" + n, "checkPoints")).ToArray();
+		foreach (var checkPoint in checkPoints)
+		{
+			checkPoint.collider.isTrigger = true;
+			Script<CheckPoint_Script>(checkPoint).gameOverScreen = gameOver;
+		}
+		// The cars start on the first checkpoint.
+		foreach (var car in cars.playerCarArray.Concat(enemies)) Host.Trigger(checkPoints[0], car.collider);
+	}
+
+	static GameObject Enemy<T>(int number) where T : MonoBehaviour, new()
+	{
+		var car = Body("Enemy_AICar0" + number);
+		car.AddComponent<T>();
 		return car;
 	}
 

@@ -91,7 +91,7 @@ public class GameOverController_Script : MonoBehaviour {
 
 	if (GUI.Button(new Rect(680,610,200,80),string.Empty,mainMenuButtonSyle)){
 		Application.LoadLevel("mainMenuScene");
-		MainMenuController_Script.isFromGamePlay = false;		
+		MainMenuController_Script.isFromGamePlay = true;		
 	}
 
 

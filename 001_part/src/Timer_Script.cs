@@ -40,6 +40,7 @@ public class Timer_Script : MonoBehaviour
 	{
 		tempHash.Clear();
 		timer = 0;
+		player_Timer = enemy1_Timer = enemy2_Timer = enemy3_Timer = enemy4_Timer = enemy5_Timer = 0;
 		countDown = 4f;
 		// Both clocks advance by Time.deltaTime, which is scaled, so a timeScale left at 0 would
 		// freeze the countdown.

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+// The AI script under the name that carsController_Script asks this car for.
+public class AI_Script3 : AI_Script
+{
+}
