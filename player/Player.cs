@@ -29,8 +29,8 @@ public static class Player
 		Host.Reset();
 		Host.prefsFile = prefsFile;
 		if (File.Exists(prefsFile))
-			foreach (var pref in File.ReadAllLines(prefsFile))
-				Host.prefs[pref[..pref.LastIndexOf('=')]] = int.Parse(pref[(pref.LastIndexOf('=') + 1)..]);
+			foreach (var pref in File.ReadAllLines(prefsFile).Select(line => line.Split('=')))
+				Host.prefs[pref[0]] = int.Parse(pref[1]);
 		Scenes.Register();
 		var sound = new GameObject("StartUpSound").AddComponent<StartUpSoundController_Script>();
 		sound.menuBGMusic = Kept("MenuMusic").AddComponent<AudioSource>();
