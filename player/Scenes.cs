@@ -73,7 +73,7 @@ static class Scenes
 		var enemies = new[] { Enemy<AI_Script1>(1), Enemy<AI_Script>(2), Enemy<AI_Script2>(3), Enemy<AI_Script3>(4), Enemy<AI_Script3>(5) };
 		var gameOver = Inactive("GameOver");
 		Script<GameOverController_Script>(gameOver);
-		var checkPoints = Enumerable.Range(1, 4).Select(n => Body("CheckPoint" + n, "checkPoints")).ToArray();
+		var checkPoints = Enumerable.Range(1, 6).Select(n => Body("CheckPoint" + n, "checkPoints")).ToArray();
 		foreach (var checkPoint in checkPoints)
 		{
 			checkPoint.collider.isTrigger = true;

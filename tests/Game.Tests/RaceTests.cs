@@ -16,19 +16,22 @@ public class RaceTests
 		return Run("click 825 658", "click 320 240");
 	}
 
-	// With four checkpoints two unfinished AI cars would tie, so DASH finishes first and the others stop apart.
-	static string FinishRace()
+	static readonly int[] Lap = { 2, 3, 4, 5, 6, 1 };
+
+	// Each unfinished AI car stops on its own checkpoint; with dashFinishesFirst, DASH first does its two laps.
+	static string FinishRace(bool dashFinishesFirst = false)
 	{
 		StartRace();
 		Run("wait 3.5");
-		Enter("Enemy_AICar01", 2, 3, 4, 1, 2, 3, 4, 1);
-		Enter("Enemy_AICar02", 2);
-		Enter("Enemy_AICar03", 2, 3);
-		Enter("Enemy_AICar04", 2, 3, 4);
-		Enter("PlayerCar1", 2, 3, 4, 1, 2, 3, 4);
-		Run("wait 1");
-		return Enter("PlayerCar1", 1);
+		int first = dashFinishesFirst ? 2 : 1;
+		if (dashFinishesFirst) Enter("Enemy_AICar01", Lap.Concat(Lap).ToArray());
+		foreach (var n in Enumerable.Range(first, 4)) Enter("Enemy_AICar0" + n, Enumerable.Range(2, n + 1 - first).ToArray());
+		Enter("PlayerCar1", Lap);
+		Run("wait 2");
+		return Enter("PlayerCar1", Lap);
 	}
+
+	static string[] Names(string results) => results.Split('\n').Where(l => l.StartsWith("label labelsSyle 470,")).Select(l => l.Split(' ').Last()).ToArray();
 
 	[Fact]
 	public void RaceCountsDownThenTimesLapsRankAndWrongWay()
@@ -45,7 +48,7 @@ public class RaceTests
 		Assert.Contains("label randomTextStyle 20,60,100,50 1/6", Enter("PlayerCar1", 2, 3));
 		Assert.Contains("PlayerPosition 1", Run("prefs"));
 		Assert.Contains("label randomTextStyle 380,160,300,50 Wrong Way", Run("turn PlayerCar1 0 0 -1"));
-		Assert.Contains("label randomTextStyle 300,50,100,50 1/2", Enter("PlayerCar1", 4, 1));
+		Assert.Contains("label randomTextStyle 300,50,100,50 1/2", Enter("PlayerCar1", 4, 5, 6, 1));
 	}
 
 	[Fact]
@@ -57,7 +60,7 @@ public class RaceTests
 		Enter("PlayerCar1", 2, 1);
 		Assert.Equal(2, carsController_Script.player_checkPoint);
 		Assert.Equal(0, carsController_Script.player_lapCount);
-		Enter("PlayerCar1", 3, 4, 1, 3);
+		Enter("PlayerCar1", 3, 4, 5, 6, 1, 3);
 		Assert.Equal(1, carsController_Script.player_checkPoint);
 		Assert.Equal(1, carsController_Script.player_lapCount);
 	}
@@ -68,19 +71,22 @@ public class RaceTests
 		StartRace();
 		foreach (var n in Enumerable.Range(1, 5)) Enter("Enemy_AICar0" + n, 2, 3, 4);
 		Assert.Contains("20,60,100,50 6/6", Enter("PlayerCar1", 2, 3));
-		Assert.Contains("20,60,100,50 1/6", Enter("PlayerCar1", 4, 1));
+		Assert.Contains("20,60,100,50 1/6", Enter("PlayerCar1", 4, 5, 6, 1));
 	}
 
 	[Fact]
 	public void ResultsListTheCarsInFinishingOrderAndUnlockTheNextLevelOnce()
 	{
-		var results = FinishRace().Split('\n');
-		var names = results.Where(l => l.StartsWith("label labelsSyle 470,")).Select(l => l.Split(' ').Last());
-		Assert.Equal(new[] { "DASH", "YOU", "BOLT", "NITRO", "TURBO", "DRIFT" }, names);
-		Assert.Contains("label labelsSyle 630,415,200,200 " + Timer_Script.setTimeFormatforDisplay(Timer_Script.player_Timer), results);
-		Assert.Contains("label labelsSyle 630,455,200,200 " + Timer_Script.setTimeFormatforDisplay(Timer_Script.player_Timer + 1060), results);
-		Assert.Contains("label labelsSyle 400,650,400,400 Level 2 Unlocked", results);
-		Assert.Contains("AdsManager: Admob interstitial shown", results);
+		var win = FinishRace();
+		Assert.Equal(new[] { "YOU", "BOLT", "NITRO", "TURBO", "DASH", "DRIFT" }, Names(win));
+		Assert.Contains("label labelsSyle 630,380,400,400 " + Timer_Script.setTimeFormatforDisplay(Timer_Script.player_Timer) + "\n", win);
+		Assert.Contains("label labelsSyle 630,415,200,200 " + Timer_Script.setTimeFormatforDisplay(Timer_Script.player_Timer + 1059) + "\n", win);
+		Assert.Contains("label labelsSyle 400,650,400,400 Level 2 Unlocked", win);
+		Assert.Contains("AdsManager: Admob interstitial shown", win);
+
+		var dashFirst = FinishRace(dashFinishesFirst: true);
+		Assert.Equal(new[] { "DASH", "YOU", "DRIFT", "BOLT", "NITRO", "TURBO" }, Names(dashFirst));
+		Assert.Contains("label labelsSyle 630,380,400,400 " + Timer_Script.setTimeFormatforDisplay(Timer_Script.enemy1_Timer) + "\n", dashFirst);
 		var restart = Run("click 180 650");
 		Assert.Contains("Loaded scene loadingScene", restart);
 		Assert.Contains("Loaded scene gamePlayScene 1", restart);
