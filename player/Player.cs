@@ -22,6 +22,8 @@ public static class Player
 			try { Console.Write(Run(line)); }
 			catch (Exception e) { Console.WriteLine(e.Message); }
 		}
+		// As Unity does on quit.
+		PlayerPrefs.Save();
 	}
 
 	public static string Start(string scene, string prefsFile = null)
