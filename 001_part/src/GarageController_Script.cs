@@ -38,6 +38,7 @@ public class GarageController_Script : MonoBehaviour {
 		grageCarsArray[carsButtonCounter-1].SetActive(true);
 		this.startUpSoundController = ((StartUpSoundController_Script)GameObject.FindObjectOfType(typeof(StartUpSoundController_Script)));
 		isNotDisableFunction = false;
+		GarageTarget2Controller_Script1.setTriggerOFF = false;
 	}
 	
 	public virtual void Update (){

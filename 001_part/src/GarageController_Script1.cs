@@ -46,6 +46,7 @@ public class GarageController_Script1 : MonoBehaviour
 		
 		startUpSoundController =FindObjectOfType(typeof(StartUpSoundController_Script)) as StartUpSoundController_Script;
 		isNotDisableFunction = false;
+		GarageTarget2Controller_Script1.setTriggerOFF = false;
 	}
 	
 	// Update is called once per frame

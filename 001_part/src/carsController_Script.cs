@@ -308,9 +308,10 @@ public class carsController_Script : MonoBehaviour
 	
 	public void wrongWayIndication()
 	{
-		// Checkpoint counts are 1-based here, hence the -1. A non-negative dot product means the
-		// car faces within 90 degrees of the last passed checkpoint's forward direction.
-		if(Vector3.Dot(checkPointsArray[player_checkPoint -1].transform.forward, playerCarArray[PlayerPrefs.GetInt("SelectedPlayerCar")-1].transform.forward) >= 0 )
+		// Checkpoint counts are 1-based here, hence the -1; before the first one is passed, the first
+		// one counts. A non-negative dot product means the car faces within 90 degrees of the last
+		// passed checkpoint's forward direction.
+		if(Vector3.Dot(checkPointsArray[System.Math.Max(player_checkPoint, 1) -1].transform.forward, playerCarArray[PlayerPrefs.GetInt("SelectedPlayerCar")-1].transform.forward) >= 0 )
 		{	
 			wrongWayText = "";
 			

@@ -65,7 +65,6 @@ public class MenuTests
 	[Fact]
 	public void GarageShowsTheNextAndPreviousCarSavesItAndRacesWithTheFirst()
 	{
-		GarageTarget2Controller_Script1.setTriggerOFF = false;
 		Player.Start("carGarageScene");
 		Run("collide GarageTarget1");
 		Assert.True(GarageCar_Script.freezeCar);
@@ -86,7 +85,6 @@ public class MenuTests
 	[Fact]
 	public void GarageStepsOnlyAfterACarHasReachedTargetOne()
 	{
-		GarageTarget2Controller_Script1.setTriggerOFF = false;
 		Player.Start("carGarageScene");
 		Run("click 957 374");
 		Assert.Contains("Car2 inactive", Run("objects"));
@@ -94,6 +92,8 @@ public class MenuTests
 		Assert.Contains("Car2 active", Run("objects"));
 		Assert.Contains("SelectedPlayerCar 2", Run("prefs"));
 		Assert.Contains("Loaded scene mainMenuScene", Run("key Escape"));
+		Run("click 200 430");
+		Assert.Contains("SelectedPlayerCar 2", Run("prefs"));
 	}
 
 	[Fact]

@@ -11,7 +11,6 @@ public class RaceTests
 
 	static string StartRace()
 	{
-		GarageTarget2Controller_Script1.setTriggerOFF = false;
 		Player.Start("carGarageScene");
 		return Run("click 825 658", "click 320 240");
 	}
