@@ -61,7 +61,7 @@ public class GameOverController_Script : MonoBehaviour {
 	GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, scale);
 
 	GUI.skin.label.fontSize= 30;
-	GUI.Box(new Rect(0,0,1024,768),string.Empty,bgLayerStyle);
+	GUI.Box(new Rect(0,0,originalWidth,originalHeight),string.Empty,bgLayerStyle);
 	GUI.DrawTexture(new Rect (250,300,500,316), resultboardTexture);
 	// Expects at least six entries in timePositionArray. Each entry is a key into tempHash for the
 	// name and is also converted to float as the shown time.

@@ -79,7 +79,7 @@ public class LevelController_Script : MonoBehaviour
 			
 			GUI.skin.label.fontSize = 30;
 			
-			GUI.Box(new Rect(0,0,1024,768), string.Empty,bgLayerStyle);
+			GUI.Box(new Rect(0,0,originalWidth,originalHeight), string.Empty,bgLayerStyle);
 			
 			// Level and Back buttons take input only while no unlock hint is open.
 			if(displayPopUp1 == false && displayPopUp2 == false && displayPopUp3 == false)
@@ -158,7 +158,7 @@ public class LevelController_Script : MonoBehaviour
 			// while any hint shows.
 			if(displayPopUp1 == true)
 			{
-				GUI.DrawTexture(new Rect(0,180,1024,384),popUpBGTexture);
+				GUI.DrawTexture(new Rect(0,180,originalWidth,384),popUpBGTexture);
 				
 				GUI.Label(new Rect(350,340,300,500),"To Unlock:"+ "\nCross Finish Line atleast 3rd in Level 1",labelStyle);
 				
@@ -171,7 +171,7 @@ public class LevelController_Script : MonoBehaviour
 						
 			if(displayPopUp2 == true)
 			{
-				GUI.DrawTexture(new Rect(0,180,1024,384),popUpBGTexture);
+				GUI.DrawTexture(new Rect(0,180,originalWidth,384),popUpBGTexture);
 				
 				GUI.Label(new Rect(350,340,300,500),"To Unlock:"+ "\nCross Finish Line atleast 2nd in Level 2",labelStyle);
 				
@@ -184,7 +184,7 @@ public class LevelController_Script : MonoBehaviour
 			
 			if(displayPopUp3 == true)
 			{
-				GUI.DrawTexture(new Rect(0,180,1024,384),popUpBGTexture);
+				GUI.DrawTexture(new Rect(0,180,originalWidth,384),popUpBGTexture);
 				
 				GUI.Label(new Rect(350,340,300,500),"To Unlock:"+ "\nCross Finish Line 1st in Level 3",labelStyle);
 				

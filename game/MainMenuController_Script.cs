@@ -70,7 +70,7 @@ public class MainMenuController_Script : MonoBehaviour
 			
 			GUI.skin.label.fontSize = 30;
 			
-			GUI.Box(new Rect(0,0,1024,768), string.Empty,bgLayerStyle);
+			GUI.Box(new Rect(0,0,originalWidth,originalHeight), string.Empty,bgLayerStyle);
 			
 			// Menu buttons take input only while the exit confirmation is hidden.
 			if(isExit == false)
@@ -105,7 +105,7 @@ public class MainMenuController_Script : MonoBehaviour
 			if(isExit == true)
 			{
 				// Drawn over the background layer so the menu behind is covered.
-				GUI.Box(new Rect(0,0,1024,768), string.Empty,exitLayerStyle);
+				GUI.Box(new Rect(0,0,originalWidth,originalHeight), string.Empty,exitLayerStyle);
 				if(GUI.Button(new Rect(330,375,375,66), string.Empty,quitButtonSyle))
 				{
 					Application.Quit();

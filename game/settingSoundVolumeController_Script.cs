@@ -67,7 +67,7 @@ public class settingSoundVolumeController_Script : MonoBehaviour
 		
 		
 		// In reference units this box covers the whole screen.
-		GUI.Box(new Rect(0,0,1024,768),"", bgLayerStyle);
+		GUI.Box(new Rect(0,0,originalWidth,originalHeight),"", bgLayerStyle);
 		GUI.DrawTexture(new Rect(650,90,272,30), settingsTexture);
 		
 		//Back Button
